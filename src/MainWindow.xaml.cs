@@ -27,7 +27,7 @@ namespace ITrainerExtension
 				return;
 			else if (obj is Decorator)
 				ChangeLanguage((obj as Decorator).Child);
-			else if (obj is GridView)
+			if (obj is GridView)
 			{
 				var gridView = obj as GridView;
 				foreach (var item in gridView.Columns)
