@@ -29,8 +29,7 @@ namespace ITrainerExtension
 				ChangeLanguage((obj as Decorator).Child);
 			if (obj is GridView)
 			{
-				var gridView = obj as GridView;
-				foreach (var item in gridView.Columns)
+				foreach (var item in (obj as GridView).Columns)
 					ChangeLanguage(item.Header);
 			}
 			else if (obj is FrameworkElement)
