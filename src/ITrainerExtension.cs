@@ -6,6 +6,7 @@
  * per-language arrays, and one callback for each kind of item.
  */
 using System;
+using System.Text.RegularExpressions;
 using System.Windows;
 using System.Windows.Controls;
 
@@ -44,9 +45,7 @@ namespace ITrainerExtension
 						// characters. If the resource is not a string array or has no entry at Id,
 						// the exception is caught, the element keeps its text and the walk goes
 						// on.
-						string str =
-							System.Text.RegularExpressions
-							.Regex.Unescape(((string[])frameworkElement.Resources["Lang"])[Id]);
+						string str = Regex.Unescape(((string[])frameworkElement.Resources["Lang"])[Id]);
 
 						if (frameworkElement is TextBlock)
 							(frameworkElement as TextBlock).Text = str;
